@@ -77,8 +77,8 @@ public class MenuTests
         Start();
         var printed = Run("ControleDoJogo setPontos 199");
         Assert.DoesNotContain("ACHIEVEMENT_ID_200_POINTS", printed);
-        printed = Run("ControleDoJogo setPontos 1", "ControleDoJogo setPontos 10");
-        Assert.Equal(1, Count(printed, "achievement ACHIEVEMENT_ID_200_POINTS at 100"));
+        Assert.Contains("achievement ACHIEVEMENT_ID_200_POINTS at 100", Run("ControleDoJogo setPontos 1"));
+        Assert.DoesNotContain("ACHIEVEMENT_ID_200_POINTS", Run("ControleDoJogo setPontos 10"));
 
         Start(Prefs);
         printed = Run("ControleDoJogo setPontos 300");

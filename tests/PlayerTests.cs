@@ -138,9 +138,10 @@ public class PlayerTests
     {
         Level();
         Touch("ArmadilhaLamina");
+        Run("frames 90");
         Touch("ArmadilhaRoda");
         Assert.Equal(2, Cj.GetVidas());
-        Run("frames 100");
+        Run("frames 15");
         Assert.Equal(1f, Find("Jogador").GetComponent<SpriteRenderer>().color.a);
         Touch("ArmadilhaLamina");
         Assert.Equal(1, Cj.GetVidas());
