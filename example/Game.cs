@@ -41,7 +41,11 @@ public static class Game
         try
         {
             if (words[0] == "frames" && words.Length == 2) Frames(int.Parse(words[1]));
-            else if (words[0] == "key" && words.Length == 2 && Enum.TryParse(words[1], out KeyCode key)) Engine.Hold(key);
+            else if (words[0] == "key")
+            {
+                if (Enum.TryParse(words.ElementAtOrDefault(1), out KeyCode key)) Engine.Hold(key);
+                else Console.WriteLine("The keys are W and Space.");
+            }
             else if (words[0] == "state") State();
             else if (GameObject.Find(words[0]) is GameObject target && words.Length > 1) target.SendMessage(words[1], words.ElementAtOrDefault(2));
             else Console.WriteLine(words.Length > 1 ? $"No active object is named {words[0]}." : $"No command {words[0]}.");
@@ -72,7 +76,7 @@ public static class Game
             if (o.transform.localScale.x < 0f) seen.Add("facing left");
             if (o.GetComponent<Text>() is Text text) seen.Add($"text \"{text.text}\"");
             if (o.GetComponent<Image>() is Image bar) seen.Add($"width {bar.rectTransform.sizeDelta.x:F1}");
-            if (o.GetComponent<Animator>() is Animator anim && anim.set.Any()) seen.Add("animator " + string.Join(" ", anim.set));
+            if (o.GetComponent<Animator>() is Animator anim && anim.flagsSet.Any()) seen.Add("animator " + string.Join(" ", anim.flagsSet));
             if (o.GetComponent<SpriteRenderer>() is SpriteRenderer sprite) seen.Add("colour " + sprite.color);
             if (o.GetComponent<Rigidbody2D>() is Rigidbody2D body) seen.Add("velocity " + body.velocity);
             Console.WriteLine(string.Join(", ", seen));

@@ -11,7 +11,7 @@ namespace UnityEngine
         private readonly SortedDictionary<string, bool> bools = new SortedDictionary<string, bool>();
 
         /// <summary>The flags that are set, by name.</summary>
-        public IEnumerable<string> set => bools.Where(b => b.Value).Select(b => b.Key).ToList();
+        public IEnumerable<string> flagsSet => bools.Where(b => b.Value).Select(b => b.Key).ToList();
 
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out var value) && value;

@@ -20,7 +20,7 @@ public class BossTests
         Assert.NotNull(Find("Pedra(Clone)"));
 
         Run("ChefeNomeAnimacao SomeTexto");
-        Assert.Equal(new[] { "Fadeout" }, Anim("ChefeNomeAnimacao").set);
+        Assert.Equal(new[] { "Fadeout" }, Anim("ChefeNomeAnimacao").flagsSet);
     }
 
     [Fact]
