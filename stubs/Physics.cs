@@ -82,7 +82,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider;
-        public Vector2 point;
 
         public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
     }
@@ -93,12 +92,10 @@ namespace UnityEngine
         public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
         {
             var hit = Engine.Boxes()
-                .Where(box => (layerMask & 1 << box.gameObject.layer) != 0)
-                .Select(box => (box, t: box.Crossed(start, end)))
-                .Where(h => h.t.HasValue)
-                .OrderBy(h => h.t.Value)
+                .Where(box => (layerMask & 1 << box.gameObject.layer) != 0 && box.Crossed(start, end).HasValue)
+                .OrderBy(box => box.Crossed(start, end).Value)
                 .FirstOrDefault();
-            return hit.box == null ? default : new RaycastHit2D { collider = hit.box, point = start + (end - start) * hit.t.Value };
+            return new RaycastHit2D { collider = hit };
         }
     }
 
