@@ -181,12 +181,12 @@ namespace UnityEngine
         public static void Step()
         {
             Time.deltaTime = 0.02f * Time.timeScale;
-            foreach (var b in Behaviours().Where(b => !b.awoken).ToList())
+            foreach (var b in Behaviours().Where(b => !b.awoken))
             {
                 b.awoken = true;
                 Call(b, "Awake");
             }
-            foreach (var b in Behaviours().Where(b => !b.started && b.enabled).ToList())
+            foreach (var b in Behaviours().Where(b => !b.started && b.enabled))
             {
                 b.started = true;
                 Call(b, "Start");

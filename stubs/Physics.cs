@@ -92,10 +92,12 @@ namespace UnityEngine
         public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
         {
             var hit = Engine.Boxes()
-                .Where(box => (layerMask & 1 << box.gameObject.layer) != 0 && box.Crossed(start, end).HasValue)
-                .OrderBy(box => box.Crossed(start, end).Value)
+                .Where(box => (layerMask & 1 << box.gameObject.layer) != 0)
+                .Select(box => (box, t: box.Crossed(start, end)))
+                .Where(h => h.t.HasValue)
+                .OrderBy(h => h.t.Value)
                 .FirstOrDefault();
-            return new RaycastHit2D { collider = hit };
+            return new RaycastHit2D { collider = hit.box };
         }
     }
 
