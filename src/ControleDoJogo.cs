@@ -85,8 +85,10 @@ public class ControleDoJogo : MonoBehaviour
         {
             if (GetPontos() > 199)
             {
-                ControleDoJogo.cj.DesbloquearConquista("ACHIEVEMENT_ID_200_POINTS");
-                PlayerPrefs.SetInt("200Pontos", 1);
+                // The flag is saved only once the report succeeds, so a failed one is tried again.
+                Social.ReportProgress("ACHIEVEMENT_ID_200_POINTS", 100.0, (bool success) => {
+                    if (success) PlayerPrefs.SetInt("200Pontos", 1);
+                });
             }
         }
     }

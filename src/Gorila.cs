@@ -143,7 +143,7 @@ public class Gorila : MonoBehaviour
                 VelocidadeTiro = 1f;
             }
 
-            if (vida != 0 )
+            if (vida > 0 )
             {
                 sofreuDano = true;
                 // NivelChefe is how long the boss stays invulnerable after this hit, growing from
@@ -154,8 +154,7 @@ public class Gorila : MonoBehaviour
 
             else
             {
-                // Only an exact zero reaches this branch; a hit larger than the remaining life
-                // leaves vida negative and keeps the boss alive.
+                // A hit larger than the remaining life also kills the boss.
                 vivo = false;
                 DisparaPedraAduio.GetComponent<ChefeAudio>().AudioMorteChefe();
 

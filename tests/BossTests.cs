@@ -68,6 +68,10 @@ public class BossTests
             }
             Assert.Equal(paces[hits], throws[^1] - throws[^2], 0.05);
         }
+
+        // A hit larger than the one life left kills the boss too.
+        Assert.Contains("sound: MorteChefe", Run("Gorila TiraVida 2", "frames 1"));
+        Assert.True(Anim("Gorila").GetBool("Morrendo"));
     }
 
     [Fact]
