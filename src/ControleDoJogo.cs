@@ -86,7 +86,7 @@ public class ControleDoJogo : MonoBehaviour
             if (GetPontos() > 199)
             {
                 // The flag is saved only once the report succeeds, so a failed one is tried again.
-                Social.ReportProgress("ACHIEVEMENT_ID_200_POINTS", 100.0, (bool success) => {
+                ControleDoJogo.cj.DesbloquearConquista("ACHIEVEMENT_ID_200_POINTS", (bool success) => {
                     if (success) PlayerPrefs.SetInt("200Pontos", 1);
                 });
             }
@@ -137,14 +137,15 @@ public class ControleDoJogo : MonoBehaviour
 
     public void LogarGooglePlay()
     {
-        // Callback results are ignored here and in the calls below.
+        // Callback results are ignored here and in the calls below, unless DesbloquearConquista's
+        // caller hands one on.
         Social.localUser.Authenticate((bool success) => {
         });
     }
 
-    public void DesbloquearConquista(string id)
+    public void DesbloquearConquista(string id, System.Action<bool> concluido = null)
     {
-        Social.ReportProgress(id, 100.0, (bool success) => { });
+        Social.ReportProgress(id, 100.0, concluido ?? ((bool success) => { }));
     }
 
     public void ProgressoConquista(string id, int progresso)
